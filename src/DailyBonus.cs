@@ -118,7 +118,7 @@ public class DailyBonus : MonoBehaviour
                 // Runs after SetActive(false) because it reads and writes prefs only and needs no
                 // active object.
                 PlayerPrefs.SetInt("DailyBonusClaim", PlayerPrefs.GetInt("DailyBonusClaim") + 1);
-                BigCodeLibHandler.Instance.ShowToast("500 Coins Added Successfully");
+                AdsManager.Instance.ShowToast("500 Coins Added Successfully");
                 break;
             case 1:
                 StartTimer();
@@ -126,7 +126,7 @@ public class DailyBonus : MonoBehaviour
                 UpdateCoins(1000);
                 this.gameObject.SetActive(false);
                 PlayerPrefs.SetInt("DailyBonusClaim", PlayerPrefs.GetInt("DailyBonusClaim") + 1);
-                BigCodeLibHandler.Instance.ShowToast("1000 Coins Added Successfully");
+                AdsManager.Instance.ShowToast("1000 Coins Added Successfully");
                 break;
             case 2:
                 StartTimer();
@@ -134,7 +134,7 @@ public class DailyBonus : MonoBehaviour
                 UpdateCoins(1500);
                 this.gameObject.SetActive(false);
                 PlayerPrefs.SetInt("DailyBonusClaim", PlayerPrefs.GetInt("DailyBonusClaim") + 1);
-                BigCodeLibHandler.Instance.ShowToast("1500 Coins Added Successfully");
+                AdsManager.Instance.ShowToast("1500 Coins Added Successfully");
                 break;
             case 3:
                 StartTimer();
@@ -142,7 +142,7 @@ public class DailyBonus : MonoBehaviour
                 UpdateCoins(2000);
                 this.gameObject.SetActive(false);
                 PlayerPrefs.SetInt("DailyBonusClaim", PlayerPrefs.GetInt("DailyBonusClaim") + 1);
-                BigCodeLibHandler.Instance.ShowToast("2000 Coins Added Successfully");
+                AdsManager.Instance.ShowToast("2000 Coins Added Successfully");
                 break;
             case 4:
                 StartTimer();
@@ -150,7 +150,7 @@ public class DailyBonus : MonoBehaviour
                 UpdateCoins(2500);
                 this.gameObject.SetActive(false);
                 PlayerPrefs.SetInt("DailyBonusClaim", PlayerPrefs.GetInt("DailyBonusClaim") + 1);
-                BigCodeLibHandler.Instance.ShowToast("2500 Coins Added Successfully");
+                AdsManager.Instance.ShowToast("2500 Coins Added Successfully");
                 break;
             case 5:
                 StartTimer();
@@ -158,7 +158,7 @@ public class DailyBonus : MonoBehaviour
                 UpdateCoins(3000);
                 this.gameObject.SetActive(false);
                 PlayerPrefs.SetInt("DailyBonusClaim", PlayerPrefs.GetInt("DailyBonusClaim") + 1);
-                BigCodeLibHandler.Instance.ShowToast("3000 Coins Added Successfully");
+                AdsManager.Instance.ShowToast("3000 Coins Added Successfully");
                 break;
             // The day index is not advanced here, so it stays at 6 and day 6 can be claimed again
             // after each 24-hour wait.
@@ -167,7 +167,7 @@ public class DailyBonus : MonoBehaviour
                 AdsManager.Instance.AddCoins(3500, true);
                 UpdateCoins(3500);
                 this.gameObject.SetActive(false);
-                BigCodeLibHandler.Instance.ShowToast("3500 Coins Added Successfully");
+                AdsManager.Instance.ShowToast("3500 Coins Added Successfully");
                 break;
             default:
                 break;

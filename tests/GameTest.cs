@@ -1,0 +1,35 @@
+using UnityEngine;
+using Xunit;
+
+// The scripts keep static state, so the tests run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>
+/// Each test starts the program anew: the engine, the prefs and the scripts' static state, as a
+/// new launch on the phone would find them.
+/// </summary>
+public abstract class GameTest
+{
+    protected GameTest()
+    {
+        Engine.Reset();
+        MenuManager.FromToBikeSelectionis = MenuManager.CurrentStateInMenu.None;
+        DontDestoryV.currentLevel = 0;
+        playerPositonCheker.nextWaypointPosition = 0;
+        MyGamemanager.playerPositinupdater = 0;
+        BikeControls_v.is_LeftLean = BikeControls_v.is_RightLean = BikeControls_v.is_restart = BikeControls_v.isFrntBreak = false;
+        BikeControls_v.leanval = 0;
+        keyboardControls.isForwardmove = keyboardControls.isbreak = false;
+        Tween_Garage.DiscountCount = 3;
+        MoreGamesPopupHandler.isInstallingMoreGames = false;
+        AdmobHandler.Instance.hasAd = UnityVideoHandler.Instance.hasAd = VungleAdsHandler.Instance.hasAd = true;
+        Purchaser.Instance.paid = false;
+        CaltaVoLibHandler.Instance.installedPackages.Clear();
+    }
+
+    /// <summary>Runs frames of 1/60 s for that long.</summary>
+    protected static void Wait(float seconds)
+    {
+        for (int i = 0; i < System.Math.Round(seconds * 60f); i++) Engine.Step(1f / 60f);
+    }
+}
