@@ -601,7 +601,6 @@ public class AdsManager : ReadXML
 
             case RewardType.Coins:
                 AddCoins(500);
-   		MyGamemanager._inst.updateTotalCoins();
                 Debug.Log("500 coins added");
                 break;
 

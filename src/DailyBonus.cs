@@ -112,7 +112,6 @@ public class DailyBonus : MonoBehaviour
                 // The timer restarts on every claim, so the next day unlocks 24 hours after this
                 // claim and not at a fixed time of day.
                 StartTimer();
-                AdsManager.Instance.AddCoins(500, true);
                 UpdateCoins(500);
                 this.gameObject.SetActive(false);
                 // Runs after SetActive(false) because it reads and writes prefs only and needs no
@@ -122,7 +121,6 @@ public class DailyBonus : MonoBehaviour
                 break;
             case 1:
                 StartTimer();
-                AdsManager.Instance.AddCoins(1000, true);
                 UpdateCoins(1000);
                 this.gameObject.SetActive(false);
                 PlayerPrefs.SetInt("DailyBonusClaim", PlayerPrefs.GetInt("DailyBonusClaim") + 1);
@@ -130,7 +128,6 @@ public class DailyBonus : MonoBehaviour
                 break;
             case 2:
                 StartTimer();
-                AdsManager.Instance.AddCoins(1500, true);
                 UpdateCoins(1500);
                 this.gameObject.SetActive(false);
                 PlayerPrefs.SetInt("DailyBonusClaim", PlayerPrefs.GetInt("DailyBonusClaim") + 1);
@@ -138,7 +135,6 @@ public class DailyBonus : MonoBehaviour
                 break;
             case 3:
                 StartTimer();
-                AdsManager.Instance.AddCoins(2000, true);
                 UpdateCoins(2000);
                 this.gameObject.SetActive(false);
                 PlayerPrefs.SetInt("DailyBonusClaim", PlayerPrefs.GetInt("DailyBonusClaim") + 1);
@@ -146,7 +142,6 @@ public class DailyBonus : MonoBehaviour
                 break;
             case 4:
                 StartTimer();
-                AdsManager.Instance.AddCoins(2500, true);
                 UpdateCoins(2500);
                 this.gameObject.SetActive(false);
                 PlayerPrefs.SetInt("DailyBonusClaim", PlayerPrefs.GetInt("DailyBonusClaim") + 1);
@@ -154,7 +149,6 @@ public class DailyBonus : MonoBehaviour
                 break;
             case 5:
                 StartTimer();
-                AdsManager.Instance.AddCoins(3000, true);
                 UpdateCoins(3000);
                 this.gameObject.SetActive(false);
                 PlayerPrefs.SetInt("DailyBonusClaim", PlayerPrefs.GetInt("DailyBonusClaim") + 1);
@@ -164,7 +158,6 @@ public class DailyBonus : MonoBehaviour
             // after each 24-hour wait.
             case 6:
                 StartTimer();
-                AdsManager.Instance.AddCoins(3500, true);
                 UpdateCoins(3500);
                 this.gameObject.SetActive(false);
                 AdsManager.Instance.ShowToast("3500 Coins Added Successfully");

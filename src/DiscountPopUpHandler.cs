@@ -30,10 +30,14 @@ public class DiscountPopUpHandler : MonoBehaviour
 
     public void OnBuyClick()
     {
+        if (AdsManager.Instance)
+        {
+            Purchaser.Instance.BuyProductID(10);
+        }
         CloseClick();
     }
     public void CloseClick()
     {
-
+        gameObject.SetActive(false);
     }
 }

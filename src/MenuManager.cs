@@ -178,6 +178,10 @@ public class MenuManager : MonoBehaviour {
 
     public void SigninBtnclick()
     {
+		if (AdsManager.Instance)
+		{
+			PlayGameServicesHandler.Instance.SignIn(OnPlayGamesConnected);
+		}
     }
     public void OnLeaderboardClick()
 	{
