@@ -1,3 +1,6 @@
+using System;
+using System.IO;
+using Example;
 using UnityEngine;
 using Xunit;
 
@@ -10,8 +13,12 @@ using Xunit;
 /// </summary>
 public abstract class GameTest
 {
+    /// <summary>What the game and the stand-ins printed: toasts, dialogs, ads, purchases, addresses.</summary>
+    protected readonly StringWriter output = new StringWriter();
+
     protected GameTest()
     {
+        Console.SetOut(output);
         Engine.Reset();
         MenuManager.FromToBikeSelectionis = MenuManager.CurrentStateInMenu.None;
         DontDestoryV.currentLevel = 0;
@@ -25,6 +32,22 @@ public abstract class GameTest
         AdmobHandler.Instance.hasAd = UnityVideoHandler.Instance.hasAd = VungleAdsHandler.Instance.hasAd = true;
         Purchaser.Instance.paid = false;
         CaltaVoLibHandler.Instance.installedPackages.Clear();
+    }
+
+    /// <summary>Launches the game as the example does and runs the menu's first frames.</summary>
+    protected static void StartMenu()
+    {
+        Scenes.Start(null);
+        Wait(0.1f);
+    }
+
+    /// <summary>From the menu, presses a mode button (or none: the career's level 0) and the race button, and waits for the race.</summary>
+    protected static void StartRace(string mode = null)
+    {
+        StartMenu();
+        if (mode != null) MenuManager._inst.ButtonName(mode);
+        MenuManager._inst.ButtonName("LoingPage");
+        Wait(1f);
     }
 
     /// <summary>Runs frames of 1/60 s for that long.</summary>

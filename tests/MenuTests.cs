@@ -1,4 +1,3 @@
-using Example;
 using UnityEngine;
 using Xunit;
 
@@ -7,7 +6,7 @@ public class MenuTests : GameTest
     [Fact]
     public void FirstLaunchGivesCoinsTheFirstBikeAndTheFirstLevel()
     {
-        Scenes.Start(null);
+        StartMenu();
         Wait(4f);
 
         Assert.Equal(100, PlayerPrefs.GetInt("MyTotalcoins"));
@@ -18,4 +17,5 @@ public class MenuTests : GameTest
         Assert.Equal("PLAY", MenuManager._inst.sets.txt_playtxt[0].text);
         Assert.Empty(Engine.Exceptions);
     }
+
 }
