@@ -17,5 +17,4 @@ public class MenuTests : GameTest
         Assert.Equal("PLAY", MenuManager._inst.sets.txt_playtxt[0].text);
         Assert.Empty(Engine.Exceptions);
     }
-
 }
