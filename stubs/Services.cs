@@ -50,52 +50,44 @@ public class AdmobHandler
     }
 }
 
-public class UnityVideoHandler
+// What the two video networks share: a video to show unless a test sets hasAd false.
+public abstract class VideoNetwork
 {
-    public static UnityVideoHandler Instance { get; } = new UnityVideoHandler();
     public bool hasAd = true;
 
-    public bool ShowRewardedAd()
+    protected bool ShowVideo(string network, bool rewarded)
     {
+        string kind = rewarded ? "rewarded" : "skippable";
         if (!hasAd)
         {
-            Debug.Log("Unity Ads: no rewarded video to show");
+            Debug.Log(network + ": no " + kind + " video to show");
             return false;
         }
-        Debug.Log("Unity Ads: rewarded video shown");
-        AdsManager.Instance.VideoRewardSuccess();
+        Debug.Log(network + ": " + kind + " video shown");
+        if (rewarded)
+        {
+            AdsManager.Instance.VideoRewardSuccess();
+        }
         return true;
-    }
-
-    public bool ShowSkippableAd()
-    {
-        Debug.Log(hasAd ? "Unity Ads: skippable video shown" : "Unity Ads: no skippable video to show");
-        return hasAd;
     }
 }
 
-public class VungleAdsHandler
+public class UnityVideoHandler : VideoNetwork
+{
+    public static UnityVideoHandler Instance { get; } = new UnityVideoHandler();
+
+    public bool ShowRewardedAd() { return ShowVideo("Unity Ads", true); }
+
+    public bool ShowSkippableAd() { return ShowVideo("Unity Ads", false); }
+}
+
+public class VungleAdsHandler : VideoNetwork
 {
     public static VungleAdsHandler Instance { get; } = new VungleAdsHandler();
-    public bool hasAd = true;
 
-    public bool ShowRewardAd()
-    {
-        if (!hasAd)
-        {
-            Debug.Log("Vungle: no rewarded video to show");
-            return false;
-        }
-        Debug.Log("Vungle: rewarded video shown");
-        AdsManager.Instance.VideoRewardSuccess();
-        return true;
-    }
+    public bool ShowRewardAd() { return ShowVideo("Vungle", true); }
 
-    public bool ShowSkippableAd()
-    {
-        Debug.Log(hasAd ? "Vungle: skippable video shown" : "Vungle: no skippable video to show");
-        return hasAd;
-    }
+    public bool ShowSkippableAd() { return ShowVideo("Vungle", false); }
 }
 
 // The store: it answers unpaid and grants nothing, unless a test sets paid.
