@@ -197,7 +197,6 @@ public class MoreGamesPopupHandler
             }
             return moreGameButton;
         }
-        set { moreGameButton = value; }
     }
 
     // A tap on the popup's install button: the store page opens and the player installs the game

@@ -11,13 +11,12 @@ namespace UnityEngine
     public static class Time
     {
         public static float deltaTime { get; internal set; }
-        public static float unscaledDeltaTime { get; internal set; }
         public static float timeScale = 1f;
         public static float time { get { return (float)Engine.time; } }
         public static int frameCount { get; internal set; }
     }
 
-    public enum KeyCode { None, Alpha2, C, E, F, Q, V, X, Z, RightShift, Escape }
+    public enum KeyCode { None, Alpha2, C, E, F, Q, V, X, Z, RightShift }
 
     public static class Input
     {
@@ -88,7 +87,6 @@ namespace UnityEngine
         }
 
         public static int GetInt(string key, int defaultValue = 0) { object v; return values.TryGetValue(key, out v) && v is int ? (int)v : defaultValue; }
-        public static float GetFloat(string key, float defaultValue = 0f) { object v; return values.TryGetValue(key, out v) && v is float ? (float)v : defaultValue; }
         public static string GetString(string key, string defaultValue = "") { object v; return values.TryGetValue(key, out v) && v is string ? (string)v : defaultValue; }
         public static void SetInt(string key, int value) { Set(key, value); }
         public static void SetFloat(string key, float value) { Set(key, value); }

@@ -59,7 +59,6 @@ namespace UnityEngine
         public static void Step(float seconds)
         {
             Time.frameCount++;
-            Time.unscaledDeltaTime = seconds;
             Time.deltaTime = seconds * Time.timeScale;
             time += Time.deltaTime;
             foreach (MonoBehaviour b in behaviours.ToArray())
@@ -201,8 +200,6 @@ namespace UnityEngine
             return c;
         }
 
-        internal static void Stop(MonoBehaviour owner) { coroutines.RemoveAll(c => c.owner == owner); }
-
         static void MoveNext(Coroutine c)
         {
             bool more;
@@ -296,7 +293,6 @@ namespace UnityEngine
         bool active = true;
         public string tag = "Untagged";
 
-        public GameObject() : this("New Game Object") { }
         public GameObject(string name)
         {
             this.name = name;
@@ -447,8 +443,6 @@ namespace UnityEngine
         {
             return StartCoroutine((IEnumerator)Engine.Find(GetType(), methodName, 0).Invoke(this, null));
         }
-
-        public void StopAllCoroutines() { Engine.Stop(this); }
 
         public void Invoke(string methodName, float time) { Engine.Invoke(this, methodName, time); }
 
