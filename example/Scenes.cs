@@ -128,7 +128,10 @@ namespace Example
             Fill(daily, bonus.transform);
             foreach (GameObject day in daily.DaysClaimButtons) day.AddComponent<Button>().interactable = false;
             GameObject discount = Child("DiscountPopUpHandler", panelSet.transform);
-            Fill(discount.AddComponent<DiscountPopUpHandler>(), discount.transform, new Dictionary<string, int> { { "anims", 3 } });
+            DiscountPopUpHandler offer = discount.AddComponent<DiscountPopUpHandler>();
+            Fill(offer, discount.transform, new Dictionary<string, int> { { "anims", 3 } });
+            offer.OldPrice.text = "$9.99";
+            offer.NewPrice.text = "$4.99";
             DailyBonusChk check = Child("DailyBonusChk", canvas.transform).AddComponent<DailyBonusChk>();
             check.DailyBonusObj = bonus;
             check.DiscountPopUp = discount;
