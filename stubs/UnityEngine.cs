@@ -23,7 +23,7 @@ namespace UnityEngine
         static readonly List<Coroutine> coroutines = new List<Coroutine>();
         static readonly List<Invocation> invokes = new List<Invocation>();
         static readonly List<AsyncOperation> loads = new List<AsyncOperation>();
-        static readonly Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo>();
+        static readonly Dictionary<(Type, string, int), MethodInfo> methods = new Dictionary<(Type, string, int), MethodInfo>();
         static List<GameObject> built;
         internal static readonly List<Object> doomed = new List<Object>();
 
@@ -163,11 +163,11 @@ namespace UnityEngine
         internal static MethodInfo Find(Type type, string name, int maxArgs)
         {
             MethodInfo m;
-            if (methods.TryGetValue((type, name + maxArgs), out m)) return m;
+            if (methods.TryGetValue((type, name, maxArgs), out m)) return m;
             for (Type t = type; t != null && m == null; t = t.BaseType)
                 m = t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)
                     .FirstOrDefault(x => x.Name == name && x.GetParameters().Length <= maxArgs);
-            methods[(type, name + maxArgs)] = m;
+            methods[(type, name, maxArgs)] = m;
             return m;
         }
 
