@@ -53,6 +53,12 @@ public abstract class GameTest
     /// <summary>Runs frames of 1/60 s for that long.</summary>
     protected static void Wait(float seconds)
     {
-        for (int i = 0; i < System.Math.Round(seconds * 60f); i++) Engine.Step(1f / 60f);
+        Frames((int)System.Math.Round(seconds * 60f));
+    }
+
+    /// <summary>Runs that many frames of 1/60 s.</summary>
+    protected static void Frames(int count)
+    {
+        for (int i = 0; i < count; i++) Engine.Step(1f / 60f);
     }
 }

@@ -12,11 +12,6 @@ public class RaceTests : GameTest
     static int Scene { get { return SceneManager.GetActiveScene().buildIndex; } }
     static Collider PlayerCollider { get { return GameObject.Find("Player").GetComponent<BoxCollider>(); } }
 
-    static void Frames(int count)
-    {
-        for (int i = 0; i < count; i++) Engine.Step(1f / 60f);
-    }
-
     static void Key(KeyCode key, bool down, int frames = 1)
     {
         Input.SetKey(key, down);
