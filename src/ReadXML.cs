@@ -96,16 +96,8 @@ public class ReadXML : MonoBehaviour
         shareMessage = ReadString(root, "shareMessage", shareMessage);
         rateMessage = ReadString(root, "rateMessage", rateMessage);
 
-        shareLevels = new List<int>();
-        foreach (XmlElement level in root.GetElementsByTagName("shareLevel"))
-        {
-            shareLevels.Add(ParseInt(level.InnerText));
-        }
-        rateLevels = new List<int>();
-        foreach (XmlElement level in root.GetElementsByTagName("rateLevel"))
-        {
-            rateLevels.Add(ParseInt(level.InnerText));
-        }
+        shareLevels = ReadAll(root, "shareLevel").ConvertAll(ParseInt);
+        rateLevels = ReadAll(root, "rateLevel").ConvertAll(ParseInt);
         shareBonus = ParseInt(ReadString(root, "shareBonus", shareBonus.ToString()));
         rateBonus = ParseInt(ReadString(root, "rateBonus", rateBonus.ToString()));
 
@@ -136,16 +128,8 @@ public class ReadXML : MonoBehaviour
 
         isUnityVideoOnTop = ReadString(root, "isUnityVideoOnTop", isUnityVideoOnTop.ToString()).Trim().ToLowerInvariant() == "true";
 
-        admobPlacementsInfo = new List<string>();
-        foreach (XmlElement placement in root.GetElementsByTagName("admobPlacement"))
-        {
-            admobPlacementsInfo.Add(placement.InnerText.Trim());
-        }
-        otherAdsPlacementsInfo = new List<string>();
-        foreach (XmlElement placement in root.GetElementsByTagName("otherAdsPlacement"))
-        {
-            otherAdsPlacementsInfo.Add(placement.InnerText.Trim());
-        }
+        admobPlacementsInfo = ReadAll(root, "admobPlacement");
+        otherAdsPlacementsInfo = ReadAll(root, "otherAdsPlacement");
 
         float delay;
         if (float.TryParse(ReadString(root, "adtoAdDelay", ""), NumberStyles.Float, CultureInfo.InvariantCulture, out delay))
@@ -176,6 +160,17 @@ public class ReadXML : MonoBehaviour
             return fallback;
         }
         return nodes[0].InnerText.Trim();
+    }
+
+    // The texts of every element of that name, in order.
+    private static List<string> ReadAll(XmlElement root, string name)
+    {
+        List<string> texts = new List<string>();
+        foreach (XmlElement element in root.GetElementsByTagName(name))
+        {
+            texts.Add(element.InnerText.Trim());
+        }
+        return texts;
     }
 
     private static int ParseInt(string text)
