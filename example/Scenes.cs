@@ -28,9 +28,13 @@ namespace Example
         };
         public const int DefaultLength = 2;
 
+        /// <summary>Whether races take the phone's buttons and tilt (the phone build) rather than keys.</summary>
+        public static bool Mobile;
+
         /// <summary>Registers the scenes, loads the kept objects (scene 0), then the menu (scene 1).</summary>
-        public static void Start(string prefsFile)
+        public static void Start(string prefsFile, bool mobile = false)
         {
+            Mobile = mobile;
             if (prefsFile != null) PlayerPrefs.UseFile(prefsFile);
             Register();
             Engine.LoadScene(Kept);
@@ -103,10 +107,11 @@ namespace Example
             foreach (GameObject button in menu.btns_unlockAllBikes.Concat(menu.btns_unlockAllLvls).Append(menu.unlockAllLAndB_Btn))
                 button.AddComponent<Button>();
 
-            // The screens: the menu's elements start hidden and animate in; the free-cash button shows after 3 s.
+            // The screens: the parts Menu_In grows start hidden; the free-cash button shows after 3 s.
             Tween_Menu intro = Script<Tween_Menu>(home);
-            foreach (FieldInfo f in typeof(Tween_Menu).GetFields(BindingFlags.Public | BindingFlags.Instance))
-                if (f.Name != "Canvas_Menu") Scaled((GameObject)f.GetValue(intro), 0);
+            foreach (GameObject part in new[] { intro.Ttl_1, intro.Ttl_2, intro.Ttl_3, intro.Ttl_4, intro.Panel_Coins, intro.Btn_Ach,
+                intro.Btn_SignIn, intro.Btn_LB, intro.Btn_Play, intro.Btn_Store, intro.Btn_Set, intro.Btn_Mg })
+                Scaled(part, 0);
             foreach (GameObject title in new[] { intro.Ttl_1, intro.Ttl_2, intro.Ttl_3, intro.Ttl_4 })
                 title.AddComponent<Image>().fillAmount = 0;
             intro.Btn_FreeCash_social.SetActive(false);
@@ -146,7 +151,7 @@ namespace Example
         /// <summary>Scenes 2 to 18: a career level, the quick race (17) or free ride (18).</summary>
         public static void BuildRace(int buildIndex)
         {
-            Child("gameScenario", null).AddComponent<controlHub>();
+            Child("gameScenario", null).AddComponent<controlHub>().ismobilecontrolsEnable = Mobile;
             GameObject canvas = Child("Canvas", null);
             canvas.GetComponent<RectTransform>().sizeDelta = new Vector2(1280, 720);
 

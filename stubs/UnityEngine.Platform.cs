@@ -12,11 +12,10 @@ namespace UnityEngine
     {
         public static float deltaTime { get; internal set; }
         public static float timeScale = 1f;
-        public static float time { get { return (float)Engine.time; } }
         public static int frameCount { get; internal set; }
     }
 
-    public enum KeyCode { None, Alpha2, C, E, F, Q, V, X, Z, RightShift }
+    public enum KeyCode { Alpha2, C, E, F, Q, V, X, Z, RightShift }
 
     public static class Input
     {
@@ -43,12 +42,11 @@ namespace UnityEngine
     public static class SleepTimeout
     {
         public const int NeverSleep = -1;
-        public const int SystemSetting = -2;
     }
 
     public static class Screen
     {
-        public static int sleepTimeout = SleepTimeout.SystemSetting;
+        public static int sleepTimeout;
         public static int width { get { return 1280; } }
         public static int height { get { return 720; } }
     }
@@ -107,9 +105,8 @@ namespace UnityEngine
     /// <summary>Constructed only by a method nothing calls: no network is reached, so it answers an error.</summary>
     public class WWW
     {
-        public string url;
         public string error = "no network here";
-        public WWW(string url) { this.url = url; }
+        public WWW(string url) { }
     }
 
     /// <summary>The phone's Java bridge: prints each call it gets and answers GetStatic with the field's name.</summary>
@@ -139,7 +136,7 @@ namespace UnityEngine
         public T GetStatic<T>(string fieldName)
         {
             if (typeof(T) == typeof(string)) return (T)(object)fieldName;
-            return (T)(object)new AndroidJavaObject(fieldName);
+            return (T)(object)new AndroidJavaClass(fieldName);
         }
 
         public override string ToString() { return className; }

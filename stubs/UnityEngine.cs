@@ -242,7 +242,6 @@ namespace UnityEngine
         public static bool operator !=(Object a, Object b) { return !(a == b); }
         public override bool Equals(object other) { return ReferenceEquals(this, other); }
         public override int GetHashCode() { return base.GetHashCode(); }
-        public override string ToString() { return name; }
 
         /// <summary>As in Unity, the object goes at the end of the frame.</summary>
         public static void Destroy(Object obj)
@@ -576,8 +575,7 @@ namespace UnityEngine
     public class AudioSource : Behaviour
     {
         public float volume = 1f;
-        public bool mute, loop;
-        public AudioClip clip;
+        public bool mute;
         public bool isPlaying { get; private set; }
         public void Play() { isPlaying = true; }
         public void PlayOneShot(AudioClip oneShot) { }
@@ -609,5 +607,4 @@ namespace UnityEngine.UI
 
 namespace UnityEngine.EventSystems
 {
-    public class EventSystem : Behaviour { }
 }

@@ -34,17 +34,17 @@ public abstract class GameTest
         CaltaVoLibHandler.Instance.installedPackages.Clear();
     }
 
-    /// <summary>Launches the game as the example does and runs the menu's first frames.</summary>
-    protected static void StartMenu()
+    /// <summary>Launches the game as the example does (with `mobile`, races take the phone's controls) and runs the menu's first frames.</summary>
+    protected static void StartMenu(bool mobile = false)
     {
-        Scenes.Start(null);
+        Scenes.Start(null, mobile);
         Wait(0.1f);
     }
 
     /// <summary>From the menu, presses a mode button (or none: the career's level 0) and the race button, and waits for the race.</summary>
-    protected static void StartRace(string mode = null)
+    protected static void StartRace(string mode = null, bool mobile = false)
     {
-        StartMenu();
+        StartMenu(mobile);
         if (mode != null) MenuManager._inst.ButtonName(mode);
         MenuManager._inst.ButtonName("LoingPage");
         Wait(1f);

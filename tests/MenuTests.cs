@@ -283,6 +283,7 @@ public class MenuTests : GameTest
         Assert.False(intro.Btn_FreeCash_social.activeSelf);
         Wait(0.2f);
         Assert.True(intro.Btn_FreeCash_social.activeSelf);
+        Assert.Equal(1f, Scale(intro.Btn_FreeCash_social));
         Wait(1.2f);
         Assert.Equal(1f, Scale(intro.Btn_Play));
         Assert.Equal(1f, Scale(intro.Panel_Coins));

@@ -78,9 +78,8 @@ public class RaceTests : GameTest
     [Fact]
     public void StartLightsTurnGreenOneByOneThenTheRaceStartsAndTheLightsGo()
     {
-        StartRace("quickRace");
+        StartRace("quickRace", mobile: true);
         keyboardControls controls = keyboardControls._inst;
-        Hub.ismobilecontrolsEnable = true;
         Buttons.ForwardPress();
         Frames(1);
 
@@ -112,10 +111,9 @@ public class RaceTests : GameTest
     [Fact]
     public void PhoneButtonsAndTiltRampAndClampTheControls()
     {
-        StartRace();
+        StartRace(mobile: true);
         Wait(2.5f);
         controlHub hub = Hub;
-        hub.ismobilecontrolsEnable = true;
         BikeControls_v buttons = Buttons;
 
         buttons.ForwardPress();
