@@ -355,6 +355,7 @@ public class AdsManager : ReadXML
     /// </summary>
     private void PromoSuccess()
     {
+        AddCoins(promoBonus, true);
     }
 
     /// <summary>

@@ -528,10 +528,11 @@ public class MenuManager : MonoBehaviour {
 		int complLvl = PlayerPrefs.GetInt ("totLvlsPlayed");
 		selectedLvl_v = lvlObject.name; //string to int convertaion
 		// The level object's name must be a plain integer, or int.Parse throws.
-		DontDestoryV.currentLevel = int.Parse(selectedLvl_v); 
+		int level = int.Parse(selectedLvl_v); 
 		// Levels below totLvlsPlayed are playable; with totLvlsPlayed 3, levels 0 to 2 open.
-		if (DontDestoryV.currentLevel < complLvl)
+		if (level < complLvl)
 		{
+			DontDestoryV.currentLevel = level;
 			ButtonName ("BikeSelectionPage");
 			GetComponent<RewardManager>().LvlRewardInfo();
 			for (int l = 0; l < mapsParent.transform.childCount; l++)
@@ -589,7 +590,7 @@ public class MenuManager : MonoBehaviour {
 		for (int j = 0; j < powerimgs.Length; j++)
 		{
 			ValueTo.FillAmountTo(powerimgs[j].gameObject, bikepower[mybike], 1f, 0f, iTween.EaseType.easeOutExpo);
-			txt_range[j].text = (bikepower[mybike] * 100).ToString()+" %";
+			txt_range[j].text = (bikepower[mybike] * 100).ToString("0")+" %";
 		}
 
 		for (int i = 0; i <= AllbikesSet.Length - 1; i++)

@@ -67,6 +67,7 @@ public class MyGamemanager : MonoBehaviour
     void Awake()
     {
         DoubleRewardCoins = 0;
+        playerPositonCheker.nextWaypointPosition = 0;
         ctrlHub = GameObject.Find("gameScenario");
         outsideControls = ctrlHub.GetComponent<controlHub>();
         

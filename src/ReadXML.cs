@@ -38,6 +38,7 @@ public class ReadXML : MonoBehaviour
     public List<int> rateLevels = new List<int>();
     public int shareBonus;
     public int rateBonus;
+    public int promoBonus;
 
     // A package ("com.") opens one app's page; anything else opens the publisher's page.
     public string moreGamesPackage = string.Empty;
@@ -100,6 +101,7 @@ public class ReadXML : MonoBehaviour
         rateLevels = ReadAll(root, "rateLevel").ConvertAll(ParseInt);
         shareBonus = ParseInt(ReadString(root, "shareBonus", shareBonus.ToString()));
         rateBonus = ParseInt(ReadString(root, "rateBonus", rateBonus.ToString()));
+        promoBonus = ParseInt(ReadString(root, "promoBonus", promoBonus.ToString()));
 
         moreGamesPackage = ReadString(root, "moreGamesPackage", moreGamesPackage);
         moreGamesPopupBundleIdsValues = new Dictionary<string, int>();

@@ -30,11 +30,13 @@ public class SoundManager : MonoBehaviour
     }
 
     /// <summary>
-    /// Mutes every AudioSource on this object when the sound setting is 0, unmutes them otherwise.
+    /// Mutes every AudioSource on this object and the listener when the sound setting is 0, unmutes
+    /// them otherwise.
     /// </summary>
     public void SetAudioSourceStatus()
     {
         bool mute = PlayerPrefs.GetInt(MyGameConstents.soundOnoff, 1) == 0;
+        AudioListener.volume = mute ? 0 : 1;
         foreach (AudioSource source in GetComponents<AudioSource>())
         {
             source.mute = mute;

@@ -22,7 +22,6 @@ public abstract class GameTest
         Engine.Reset();
         MenuManager.FromToBikeSelectionis = MenuManager.CurrentStateInMenu.None;
         DontDestoryV.currentLevel = 0;
-        playerPositonCheker.nextWaypointPosition = 0;
         MyGamemanager.playerPositinupdater = 0;
         BikeControls_v.is_LeftLean = BikeControls_v.is_RightLean = BikeControls_v.is_restart = BikeControls_v.isFrntBreak = false;
         BikeControls_v.leanval = 0;

@@ -145,6 +145,7 @@ public class MenuTests : GameTest
         Menu.SelectLvl(GameObject.Find("3"));
         Assert.Equal(1f, Scale(Menu.levelspage));
         Assert.Equal(0f, Scale(Menu.mapPage));
+        Assert.Equal(0, DontDestoryV.currentLevel);
 
         Menu.SelectLvl(GameObject.Find("2"));
         Wait(2f);
@@ -178,6 +179,8 @@ public class MenuTests : GameTest
         Assert.Equal(0.2f, Menu.powerimgs[3].fillAmount);
         Assert.True(Menu.btnBuy.activeSelf);
         Assert.False(Menu.btn_raceStart.gameObject.activeSelf);
+        Menu.ButtonName("Nextbike");
+        Assert.Equal("30 %", Menu.txt_range[0].text);
 
         for (int i = 0; i < 10; i++) Menu.ButtonName("Nextbike");
         Wait(1.1f);
@@ -219,16 +222,19 @@ public class MenuTests : GameTest
         AudioSource source = SoundManager.Instance.GetComponent<AudioSource>();
         Assert.Equal("SOUND ON", Menu.soundtxt.text);
         Assert.True(source.mute);
+        Assert.Equal(0f, AudioListener.volume);
 
         Menu.ButtonName("sound");
         Assert.Equal(1, PlayerPrefs.GetInt("soundOnoff"));
         Assert.Equal("SOUND OFF", Menu.soundtxt.text);
         Assert.False(source.mute);
+        Assert.Equal(1f, AudioListener.volume);
 
         Menu.ButtonName("sound");
         Assert.Equal(0, PlayerPrefs.GetInt("soundOnoff"));
         Assert.Equal("SOUND ON", Menu.soundtxt.text);
         Assert.True(source.mute);
+        Assert.Equal(0f, AudioListener.volume);
         Assert.Empty(Engine.Exceptions);
     }
 

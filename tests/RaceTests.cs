@@ -262,6 +262,14 @@ public class RaceTests : GameTest
         Assert.True(on(1));
         Assert.False(on(0));
         Assert.Equal(5, MyGamemanager.playerPositinupdater);
+
+        // A restarted race starts the order again.
+        Game.ButtonClickInGame("restart");
+        Wait(1f);
+        waypoints = RCC_AIWaypointsContainer._inst.waypoints;
+        waypoints[0].SendMessage("OnTriggerEnter", PlayerCollider);
+        Assert.True(on(1));
+        Assert.False(on(2));
         Assert.Empty(Engine.Exceptions);
     }
 

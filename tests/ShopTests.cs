@@ -194,8 +194,10 @@ public class ShopTests : GameTest
         Answer("PromoCallback", "RIDE2026");
         Assert.Contains("Toast: Promo code applied successfully", output.ToString());
         Assert.Equal("_RIDE2026", PlayerPrefs.GetString("PromoSuccessCodes"));
+        Assert.Equal(1100, PlayerPrefs.GetInt("MyTotalcoins"));
         Answer("PromoCallback", "RIDE2026");
         Assert.Contains("Toast: Promo code is valid for one time", output.ToString());
+        Assert.Equal(1100, PlayerPrefs.GetInt("MyTotalcoins"));
         Answer("PromoCallback", "ride2026");
         Answer("PromoCallback", "");
         Assert.Equal(2, Count("Toast: Invalid code entered"));
