@@ -536,7 +536,7 @@ public class AdsManager : ReadXML
             // Networks are tried in order with short-circuit evaluation. Vungle is tried only if
             // Unity could not show, and AdMob is requested only if both could not. The AdMob
             // result arrives later in AdmobVideoHandler.
-            if (type != RewardType.None && !UnityVideoHandler.Instance.ShowRewardedAd() && !VungleAdsHandler.Instance.ShowRewardAd())
+            if (!UnityVideoHandler.Instance.ShowRewardedAd() && !VungleAdsHandler.Instance.ShowRewardAd())
             {
                 // Firstly Admob ad will be loaded, once it load success we will
                 // present the ad to the user. You will get a callback in a function

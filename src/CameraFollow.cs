@@ -1,4 +1,5 @@
 using UnityEngine;
+[AddComponentMenu("Camera-Control/Smooth Follow")]
 public class CameraFollow : MonoBehaviour
 {
 	// The target we are following
@@ -15,8 +16,6 @@ public class CameraFollow : MonoBehaviour
 	/// Used for both the yaw lerp and the rotation slerp; larger values track turns faster.
 	/// </summary>
 	public float rotationDamping = 3.0f;
-
-	[AddComponentMenu("Camera-Control/Smooth Follow")]
 
 	void LateUpdate()
 	{

@@ -67,13 +67,13 @@ public class MenuManager : MonoBehaviour {
 	public GameObject unlockAllLAndB_Btn, noadsBtn;
 
 	void Start () {
+		if (_inst && _inst != this) Destroy(_inst.gameObject);
 		_inst = this;
 		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 		// Color takes 0..1 floats, so these components clamp to plain opaque white when used as a
 		// tint.
 		myclr = new Color(255f, 255f, 255f, 255f);
-		// The menu object survives scene loads; _inst and the static state point at whichever copy
-		// ran Start last.
+		// The menu object survives scene loads; a reloaded menu replaces the copy kept from before.
 		DontDestroyOnLoad(gameObject);
 		if (!PlayerPrefs.HasKey ("MyTotalcoins"))
 		{

@@ -229,6 +229,7 @@ public class Tween_Menu : MonoBehaviour
 	private void FreeCashBnt()
 	{
 		this.Btn_FreeCash_social.SetActive(true);
+		this.Btn_FreeCash_social.transform.localScale = Vector3.one;
 	}
 
 	/// <summary>

@@ -14,11 +14,11 @@ public class playerPositonCheker : MonoBehaviour
         if (other.gameObject.tag == "myplayer")
         {
             MyGamemanager.playerPositinupdater++;
-            // At the end of the list the index resets to 0 and is then incremented; with 5
-            // waypoints the order runs 1, 2, 3, 4, 1.
+            // At the end of the list the index wraps to 0; with 5 waypoints the order runs
+            // 1, 2, 3, 4, 0, 1.
             if (nextWaypointPosition >= RCC_AIWaypointsContainer._inst.waypoints.Count - 1)
             {
-                nextWaypointPosition = 0;
+                nextWaypointPosition = -1;
             }
             nextWaypointPosition++;
             GetComponent<BoxCollider>().enabled = false;

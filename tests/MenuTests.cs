@@ -51,6 +51,7 @@ public class MenuTests : GameTest
         Assert.Equal(0f, Scale(Menu.ModeSelection));
         Assert.Equal(1f, Scale(Menu.homePage));
         Assert.Equal(1f, Scale(Tween_Menu.myScript.Btn_Play));
+        Assert.Equal(1f, Scale(Tween_Menu.myScript.Btn_FreeCash_social));
 
         foreach (string mode in new[] { "quickRace", "Freeride" })
         {

@@ -238,7 +238,7 @@ public class RaceTests : GameTest
     }
 
     [Fact]
-    public void WaypointTriggersEnableTheNextColliderAndWrapPastTheFirst()
+    public void WaypointTriggersEnableTheNextColliderAndWrapToTheFirst()
     {
         StartRace();
         List<Transform> waypoints = RCC_AIWaypointsContainer._inst.waypoints;
@@ -257,10 +257,10 @@ public class RaceTests : GameTest
         }
         Assert.Equal(4, playerPositonCheker.nextWaypointPosition);
         waypoints[4].SendMessage("OnTriggerEnter", PlayerCollider);
-        Assert.Equal(1, playerPositonCheker.nextWaypointPosition);
+        Assert.Equal(0, playerPositonCheker.nextWaypointPosition);
         Assert.False(on(4));
-        Assert.True(on(1));
-        Assert.False(on(0));
+        Assert.True(on(0));
+        Assert.False(on(1));
         Assert.Equal(5, MyGamemanager.playerPositinupdater);
 
         // A restarted race starts the order again.
@@ -339,6 +339,7 @@ public class RaceTests : GameTest
         Wait(1f);
         Assert.Equal(scene, Scene);
         Assert.Equal(scene == 1, MenuManager._inst != menu);
+        Assert.Single(Object.FindObjectsOfType<MenuManager>());
         Assert.Equal(scene == 17, MyGamemanager._inst != race && MyGamemanager._inst);
         Assert.Empty(Engine.Exceptions);
     }

@@ -182,6 +182,12 @@ public class ShopTests : GameTest
         Wait(1.1f);
         Ads.SetStatus(ReachedPage.InGame);
         Assert.Contains("Unity Ads: skippable video shown", output.ToString());
+        // A page with only other-network ads shows their video.
+        Ads.admobPlacementsInfo.Remove("1");
+        Wait(30.1f);
+        Forget();
+        Ads.SetStatus(ReachedPage.InGame);
+        Assert.Contains("Unity Ads: rewarded video shown", output.ToString());
         Assert.Empty(Engine.Exceptions);
     }
 
