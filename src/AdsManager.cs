@@ -331,7 +331,7 @@ public class AdsManager : ReadXML
         if (!string.IsNullOrEmpty(promoSuccessCode) && enteredCode.Equals(promoSuccessCode))
         {
             //Show Promo Popup Success and give reward
-            if (!PlayerPrefs.GetString("PromoSuccessCodes", string.Empty).Contains("_" + promoSuccessCode))
+            if (!(PlayerPrefs.GetString("PromoSuccessCodes", string.Empty) + "_").Contains("_" + promoSuccessCode + "_"))
             {
                 // Used codes are stored joined with a leading underscore. For example, applying
                 // "A" and then "B" stores "_A_B".
@@ -610,9 +610,9 @@ public class AdsManager : ReadXML
 		// is not raised.
 		int totalCoins = PlayerPrefs.GetInt("MyTotalcoins");
 		PlayerPrefs.SetInt("MyTotalcoins", totalCoins + MyGamemanager.DoubleRewardCoins);
-		 MyGamemanager._inst.updateTotalCoins();
 		if(MyGamemanager._inst)
 		{
+		 MyGamemanager._inst.updateTotalCoins();
 			MyGamemanager._inst.TwoXreward.transform.GetComponent<UnityEngine.UI.Button>().interactable = false;
 			MyGamemanager._inst.TwoXreward.GetComponent<Animation>().enabled = false;
 		}

@@ -81,7 +81,7 @@ public class MyGamemanager : MonoBehaviour
     {
 
         _inst = this;
-        if (AdsManager.Instance.canshowdoublereward==0)
+        if (!AdsManager.Instance || AdsManager.Instance.canshowdoublereward==0)
         {
             TwoXreward.gameObject.SetActive(false);
         }

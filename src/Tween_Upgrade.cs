@@ -49,7 +49,7 @@ public class Tween_Upgrade : MonoBehaviour
 	
 	/// <summary>
 	/// UnlockAllBikes is hidden at once with no animation. Everything else tweens back to x ±1500
-	/// or to scale 0.
+	/// or to scale 0; Panel_Upgrades is deactivated once its slide ends.
 	/// </summary>
 	public void Upgrade_Out()
     {				
@@ -59,8 +59,7 @@ public class Tween_Upgrade : MonoBehaviour
 		iTween.ScaleTo(Ttl.gameObject, iTween.Hash ("x", 0, "y", 0, "time", 0.5f, "delay", 0, "easetype", iTween.EaseType.easeOutBounce));		
 		iTween.MoveTo(Btn_Back.gameObject, iTween.Hash ("x", -1500, "time", 0.5, "islocal", true, "delay", 0, "easetype", iTween.EaseType.easeOutExpo));		
 		iTween.MoveTo(Icon.gameObject, iTween.Hash ("x", 1500, "time", 0.5, "islocal", true, "delay", 0, "easetype", iTween.EaseType.easeOutExpo)); 
-		iTween.MoveTo(Panel_Upgrades.gameObject, iTween.Hash ("x", -1500, "time", 1, "islocal", true, "delay", 0.2, "easetype", iTween.EaseType.easeOutExpo));
-		Panel_Upgrades.gameObject.SetActive(false);
+		iTween.MoveTo(Panel_Upgrades.gameObject, iTween.Hash ("x", -1500, "time", 1, "islocal", true, "delay", 0.2, "easetype", iTween.EaseType.easeOutExpo, "oncomplete", "PanelUpgradesOff", "oncompletetarget", gameObject));
 		AlphaScript.AlphFade (DownBar.gameObject, 0.0f, 0.5f, 0.0f, iTween.EaseType.linear, true);
 		iTween.MoveTo(DownBar.gameObject, iTween.Hash ("x", -1500, "time", 0.5, "islocal", true, "delay", 0, "easetype", iTween.EaseType.easeOutExpo));
 		
@@ -76,4 +75,9 @@ public class Tween_Upgrade : MonoBehaviour
 		iTween.ScaleTo(Btn_Next.gameObject, iTween.Hash ("x", 0, "y", 0, "time", 0.5f, "delay", 0, "easetype", iTween.EaseType.linear));
 		iTween.ScaleTo(Panel_Coins.gameObject, iTween.Hash ("x", 0, "y", 0, "time", 0.5f, "delay", 0, "easetype", iTween.EaseType.linear));
     }	
+
+	void PanelUpgradesOff()
+	{
+		Panel_Upgrades.gameObject.SetActive(false);
+	}
 }

@@ -55,7 +55,7 @@ public class ValueTo : MonoBehaviour {
 	
 	/// <summary>
 	/// Playback stops only when the fade ends at zero, so fade-ins and partial fades keep playing.
-	/// This callback leaves the added ValueTo in place.
+	/// Like TargetReached, it then removes one added ValueTo.
 	/// </summary>
 	public void VolumeReached() {
 		if (this.gameObject.GetComponent<AudioSource>().volume <= 0.000f) {
@@ -63,6 +63,7 @@ public class ValueTo : MonoBehaviour {
 				this.gameObject.GetComponent<AudioSource>().Stop();
 			}	
 		}	
+		TargetReached();
 	}
 	public void ApplyTargetVolume(float Value)
 	{

@@ -247,12 +247,9 @@ public class iTween : MonoBehaviour
 	void Finish()
 	{
 		done = true;
-		if (op == Op.ValueTo)
-		{
-			string onComplete = Arg(args, "oncomplete") as string;
-			if (!string.IsNullOrEmpty(onComplete))
-				TargetArg("oncompletetarget").SendMessage(onComplete);
-		}
+		string onComplete = Arg(args, "oncomplete") as string;
+		if (!string.IsNullOrEmpty(onComplete))
+			TargetArg("oncompletetarget").SendMessage(onComplete);
 		Destroy(this);
 	}
 
